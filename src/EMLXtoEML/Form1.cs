@@ -171,7 +171,7 @@ namespace EMLXtoEML
 			this.btnExit.Name = "btnExit";
 			this.btnExit.Size = new System.Drawing.Size(120, 36);
 			this.btnExit.TabIndex = 15;
-			this.btnExit.Text = "Exit";
+			this.btnExit.Text = "About";
 			this.btnExit.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
 			this.btnExit.UseVisualStyleBackColor = true;
 			this.btnExit.Click += new System.EventHandler(this.btnAbout_Click);
@@ -208,7 +208,7 @@ namespace EMLXtoEML
 			this.btnRemove.Name = "btnRemove";
 			this.btnRemove.Size = new System.Drawing.Size(120, 36);
 			this.btnRemove.TabIndex = 12;
-			this.btnRemove.Text = "Remove";
+			this.btnRemove.Text = "Exit";
 			this.btnRemove.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
 			this.btnRemove.UseVisualStyleBackColor = true;
 			this.btnRemove.Click += new System.EventHandler(this.btnExit_Click);
@@ -487,6 +487,7 @@ namespace EMLXtoEML
                 countingItems = listView1.Items.Count;
 
                 Redemption.RDOSession oSessionToGetMessage = new RDOSession();
+                userFeedClick = 0;
 
                 foreach (ListViewItem item in listView1.Items)
                 {
@@ -498,6 +499,7 @@ namespace EMLXtoEML
                     path = tempFolder + @"\" + filenameWithoutExt + ".eml";
                     msgGot = oSessionToGetMessage.CreateMessageFromMsgFile(path, "InetMailStore.Message", rdoSaveAsType.olMSG);
                     msgGot.Import(inputFullPath, (int)rdoSaveAsType.olRFC822);
+                    userFeedClick = userFeedClick + 1;
                     msgGot.Sent = true;
                     msgGot.Save();
                     if (strActivationStatus == "Not Activated" && userFeedClick == 5)
@@ -527,7 +529,7 @@ namespace EMLXtoEML
             string strNow = String.Format("{0:MM-dd-yy-mm-ss}", DateTime.Now);
             string strNew = strNow;
             
-            filePathOutput = Path.Combine(filePathOutput, strNew); 
+            filePathOutput = Path.Combine(txtSaveToPath.Text, strNew); 
 
             System.IO.Directory.CreateDirectory(filePathOutput);
 
@@ -551,7 +553,6 @@ namespace EMLXtoEML
                     string eFilenameWithoutExt = Path.GetFileName(emlxFileName);                    
 
                     finalFilePath = filePathOutput + @"\" + eFilenameWithoutExt;
-                    finalFilePath = finalFilePath.Replace(".eml", ".msg");
 
                     string msgPath = finalFilePath;
 

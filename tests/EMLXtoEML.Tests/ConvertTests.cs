@@ -1,0 +1,146 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Windows.Forms;
+using Xunit;
+
+namespace EMLXtoEML.Tests
+{
+    public class ConvertTests : IDisposable
+    {
+        private readonly string input = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"))).FullName;
+        private readonly string output = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"))).FullName;
+        private readonly Form1 form = Ui.Open();
+
+        public void Dispose()
+        {
+            this.form.Dispose();
+            // The window's temp folder is named by the second: a later test must not reuse it.
+            string temp = Ui.Field<string>(this.form, "tempFolder");
+            if (temp != null)
+            {
+                Directory.Delete(temp, true);
+            }
+            Directory.Delete(this.input, true);
+            Directory.Delete(this.output, true);
+        }
+
+        private string Message(int n)
+        {
+            return "From: a" + n + "@example.com\r\nSubject: note " + n + "\r\n\r\nBody " + n + "\r\n";
+        }
+
+        // Writes an .emlx as Apple Mail does: the message's length, the message, a property list.
+        private void Emlx(string name, string message, int length)
+        {
+            File.WriteAllText(Path.Combine(this.input, name + ".emlx"), length + "\n" + message + "<?xml version=\"1.0\"?>\n<plist version=\"1.0\"><dict/></plist>\n", Encoding.ASCII);
+        }
+
+        private void ChooseFolder(string button, string path)
+        {
+            Ui.Field<FolderBrowserDialog>(this.form, "folderBrowser1").SelectedPath = path;
+            Ui.Click(this.form, button, Ui.Accept);
+        }
+
+        private void ChooseInput()
+        {
+            ChooseFolder("btnChooseAFolder", this.input);
+            int files = Directory.GetFiles(this.input).Length;
+            Ui.WaitFor(() => Ui.Field<ListView>(this.form, "listView1").Items.Count == files);
+        }
+
+        private void ChooseInputAndOutput()
+        {
+            ChooseInput();
+            ChooseFolder("btnChooseOutpuPath", this.output);
+        }
+
+        private string Convert()
+        {
+            string shown = null;
+            Ui.Click(this.form, "btnConvert", Ui.Reply(DialogResult.OK, text => shown = text));
+            return shown;
+        }
+
+        private string[] Converted()
+        {
+            return Directory.GetFiles(this.output, "*", SearchOption.AllDirectories);
+        }
+
+        [Fact]
+        public void ConvertWritesEachMessageAsEml()
+        {
+            Emlx("first", Message(1), Message(1).Length);
+            Emlx("second", Message(2), Message(2).Length);
+            ChooseInputAndOutput();
+            Assert.Equal("Conversion Done Successfully...", Convert());
+            // A second conversion in the same window also writes into <output folder>/<timestamp>.
+            Assert.Equal("Conversion Done Successfully...", Convert());
+            string[] files = Converted();
+            Assert.Equal(new[] { "first.eml", "second.eml" }, files.Select(Path.GetFileName).Distinct().OrderBy(f => f));
+            Assert.All(files, f => Assert.Equal(this.output, Path.GetDirectoryName(Path.GetDirectoryName(f))));
+            Assert.All(files, f => Assert.Equal(Message(f.EndsWith("first.eml") ? 1 : 2), File.ReadAllText(f)));
+        }
+
+        [Fact]
+        public void NotActivatedConversionStopsAfterFiveMessages()
+        {
+            for (int n = 0; n < 6; n++)
+            {
+                Emlx("m" + n, Message(n), Message(n).Length);
+            }
+            ChooseInputAndOutput();
+            Assert.Equal("Conversion Done Successfully...", Convert());
+            Assert.Equal(5, Converted().Length);
+        }
+
+        [Fact]
+        public void TruncatedEmlxShowsTheErrorAndOpensForm3()
+        {
+            Emlx("cut", Message(1), 5000);
+            ChooseInputAndOutput();
+            string shown = null, registerError = null, registered = null;
+            Form opened = null;
+            Ui.Click(this.form, "btnConvert", Ui.Reply(DialogResult.OK, text => shown = text),
+                form3 => { opened = form3; Ui.Press("registerButton")(form3); Ui.Press("closeButton")(form3); },
+                Ui.Reply(DialogResult.OK, text => registerError = text),
+                Ui.Reply(DialogResult.OK, text => registered = text));
+            Assert.StartsWith("Unable to process (.emlx) file/folder", shown);
+            Assert.Empty(Converted());
+            Assert.IsType<Form3>(opened);
+            Assert.False(opened.Visible);
+            // The register command's name is a hidden string: under the stand-in it fails to start.
+            Assert.NotEmpty(registerError);
+            Assert.Equal("1270", registered);
+        }
+
+        [Fact]
+        public void RemoveItemAndClearListEmptyTheList()
+        {
+            Emlx("first", Message(1), Message(1).Length);
+            Emlx("second", Message(2), Message(2).Length);
+            ChooseInput();
+            ListView list = Ui.Field<ListView>(this.form, "listView1");
+            list.Items[0].Selected = true;
+            string kept = list.Items[1].Text;
+            Ui.Click(this.form, "btnPurchase");
+            Assert.Equal(new[] { kept }, list.Items.Cast<ListViewItem>().Select(i => i.Text));
+            Ui.Click(this.form, "btnClear");
+            Assert.Empty(list.Items);
+            string shown = null;
+            Ui.Click(this.form, "btnChooseOutpuPath", Ui.Reply(DialogResult.OK, text => shown = text));
+            Assert.Equal("First Choose (.emlx) Folder or File(s)...", shown);
+        }
+
+        [Fact]
+        public void ConvertNeedsFilesAndAnOutputFolder()
+        {
+            Assert.Equal("First Choose (.emlx) Folder or File(s)...", Convert());
+            Emlx("first", Message(1), Message(1).Length);
+            ChooseInput();
+            Assert.Equal("Please Choose Output Folder...", Convert());
+            Assert.Empty(Converted());
+        }
+    }
+}
