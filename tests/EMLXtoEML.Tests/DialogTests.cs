@@ -16,15 +16,10 @@ namespace EMLXtoEML.Tests
             this.form.Dispose();
         }
 
-        private Button Button(string name)
-        {
-            return (Button)this.form.Controls.Find(name, true)[0];
-        }
-
         [Fact]
         public void AboutOpensTheAboutBoxAndCloseClosesIt()
         {
-            Assert.Equal("About", Button("btnExit").Text);
+            Assert.Equal("About", Ui.Button(this.form, "btnExit").Text);
             Form opened = null;
             Ui.Click(this.form, "btnExit", about => { opened = about; Ui.Press("closeButton")(about); });
             Assert.Equal("AboutForm", opened.GetType().Name);
@@ -34,7 +29,7 @@ namespace EMLXtoEML.Tests
         [Fact]
         public void ExitAsksAndNoKeepsTheWindowOpen()
         {
-            Assert.Equal("Exit", Button("btnRemove").Text);
+            Assert.Equal("Exit", Ui.Button(this.form, "btnRemove").Text);
             string asked = null;
             Ui.Click(this.form, "btnRemove", Ui.Reply(DialogResult.No, text => asked = text));
             Assert.Equal("Do you want to Quit...", asked);

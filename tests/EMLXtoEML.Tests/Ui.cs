@@ -86,9 +86,14 @@ namespace EMLXtoEML.Tests
             }
         }
 
+        public static Button Button(Form1 form, string name)
+        {
+            return (Button)form.Controls.Find(name, true)[0];
+        }
+
         public static void Click(Form1 form, string button, params Action<Form>[] answers)
         {
-            Answer(((Button)form.Controls.Find(button, true)[0]).PerformClick, answers);
+            Answer(Button(form, button).PerformClick, answers);
         }
 
         // Answers a message box with result, first handing its text to read.
