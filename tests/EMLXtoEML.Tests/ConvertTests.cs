@@ -116,6 +116,27 @@ namespace EMLXtoEML.Tests
         }
 
         [Fact]
+        public void ChooseEmlxFileListsTheChosenFiles()
+        {
+            foreach (string name in new[] { "alpha", "beta", "gamma" })
+            {
+                Emlx(name, Message(1), Message(1).Length);
+            }
+            Ui.Click(this.form, "btnChooseEMLXFile", dialog =>
+            {
+                // As a person does: the folder, then two names, each typed in File name and opened.
+                ComboBox fileName = dialog.Controls.OfType<ComboBox>().Single(c => c.DropDownStyle == ComboBoxStyle.DropDown);
+                fileName.Text = this.input;
+                Ui.Accept(dialog);
+                fileName.Text = "\"alpha.emlx\" \"beta.emlx\"";
+                Ui.Accept(dialog);
+            });
+            ListView list = Ui.Field<ListView>(this.form, "listView1");
+            Assert.Equal(new[] { "alpha.emlx", "beta.emlx" }.Select(f => Path.Combine(this.input, f) + " " + f),
+                list.Items.Cast<ListViewItem>().Select(i => i.Text + " " + i.SubItems[1].Text).OrderBy(t => t));
+        }
+
+        [Fact]
         public void RemoveItemAndClearListEmptyTheList()
         {
             Emlx("first", Message(1), Message(1).Length);
