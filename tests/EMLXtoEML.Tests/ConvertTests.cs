@@ -46,8 +46,8 @@ namespace EMLXtoEML.Tests
         private void ChooseInput()
         {
             ChooseFolder("btnChooseAFolder", this.input);
-            int files = Directory.GetFiles(this.input).Length;
-            Ui.WaitFor(() => Ui.Field<ListView>(this.form, "listView1").Items.Count == files);
+            // putFileToListBox fills the list on its own thread and clears FileList last.
+            Ui.WaitFor(() => Ui.Field<string[]>(this.form, "FileList") == null);
         }
 
         private void ChooseInputAndOutput()

@@ -27,62 +27,71 @@ namespace EMLXtoEML.Tests
             return form;
         }
 
-        // Pumps this thread's messages until done() holds; fails after 30 seconds.
+        // Waits until done() holds, pumping no messages: the program's own threads change the window's
+        // controls unsynchronized, and under Mono a paint on this thread at the same time can fail and
+        // close the window. Fails after 30 seconds.
         public static void WaitFor(Func<bool> done)
         {
             DateTime deadline = DateTime.Now.AddSeconds(30);
             while (!done())
             {
                 Assert.True(DateTime.Now < deadline, "timed out");
-                Application.DoEvents();
                 Thread.Sleep(20);
             }
         }
 
         // Runs start and hands each form that opens meanwhile, in turn, to the next answer, on the
-        // form's own thread; returns once every answer has run.
+        // form's own thread; returns once every answer has run and the other threads they ran on ended.
         public static void Answer(Action start, params Action<Form>[] answers)
         {
             var seen = new HashSet<Form>(Application.OpenForms.Cast<Form>());
+            var threads = new HashSet<Thread>();
             int next = 0, done = 0;
             Exception failure = null;
-            var timer = new System.Windows.Forms.Timer { Interval = 100 };
-            timer.Tick += delegate
+            TimerCallback tick = delegate
             {
-                Form form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && !seen.Contains(f));
-                if (form == null || next == answers.Length)
+                lock (seen)
                 {
-                    return;
+                    Form form;
+                    lock (Application.OpenForms)
+                    {
+                        form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && !seen.Contains(f));
+                    }
+                    if (form == null || next == answers.Length)
+                    {
+                        return;
+                    }
+                    seen.Add(form);
+                    Action<Form> answer = answers[next++];
+                    form.BeginInvoke((MethodInvoker)delegate
+                    {
+                        try
+                        {
+                            answer(form);
+                        }
+                        catch (Exception e)
+                        {
+                            failure = e;
+                            form.DialogResult = DialogResult.Cancel;
+                        }
+                        lock (threads)
+                        {
+                            threads.Add(Thread.CurrentThread);
+                            done++;
+                        }
+                    });
                 }
-                seen.Add(form);
-                Action<Form> answer = answers[next++];
-                form.BeginInvoke((MethodInvoker)delegate
-                {
-                    try
-                    {
-                        answer(form);
-                    }
-                    catch (Exception e)
-                    {
-                        failure = e;
-                        form.DialogResult = DialogResult.Cancel;
-                    }
-                    done++;
-                });
             };
-            timer.Start();
-            try
+            using (new System.Threading.Timer(tick, null, 100, 100))
             {
                 start();
-                WaitFor(() => done == answers.Length);
-                if (failure != null)
-                {
-                    throw failure;
-                }
+                WaitFor(() => { lock (threads) { return done == answers.Length; } });
             }
-            finally
+            threads.Remove(Thread.CurrentThread);
+            Assert.All(threads, thread => Assert.True(thread.Join(30000), "thread still running"));
+            if (failure != null)
             {
-                timer.Dispose();
+                throw failure;
             }
         }
 
