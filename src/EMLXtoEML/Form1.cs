@@ -378,6 +378,11 @@ namespace EMLXtoEML
 
         private void putFileToListBox()
         {
+            if (this.InvokeRequired)
+            {
+                this.BeginInvoke(new MethodInvoker(putFileToListBox));
+                return;
+            }
             listView1.Items.Clear();
             progBar.Value = 0; 
 			
@@ -477,7 +482,7 @@ namespace EMLXtoEML
                 btnConvert.Enabled = false;
                 btnConvert.Text = "Loading...";
 
-                string strNow001 = String.Format("{0:MM-dd-yy-mm-ss}", DateTime.Now);
+                string strNow001 = String.Format("{0:MM-dd-yy-HH-mm-ss}", DateTime.Now);
                 string strTemp = Path.GetTempPath(); 
                 string strTmpNow = strNow001;
 
@@ -513,9 +518,10 @@ namespace EMLXtoEML
                 strArrayFileNames = Directory.GetFiles(tempFolder);
                 converttToEML();                
             }
-            catch (Exception)
+            catch (Exception exp)
             {   
-                MessageBox.Show("Unable to process (.emlx) file/folder because it appears to be corrupted...  " + Environment.NewLine + "The current version of the program doesn't supports ‘Apple Mail EMLX Format Version 2 & above’. To solve this issue, we have upgraded the software. Contact our Support now to avail of this free upgrade.");                
+                MessageBox.Show("Unable to process (.emlx) file/folder because it appears to be corrupted...  " + Environment.NewLine + "The current version of the program doesn't supports ‘Apple Mail EMLX Format Version 2 & above’. To solve this issue, we have upgraded the software. Contact our Support now to avail of this free upgrade." + Environment.NewLine + exp.Message);                
+                btnConvert.Text = "Convert";
                 btnConvert.Enabled = true;   
                 Form3 RegNew = new Form3();
                 RegNew.ShowDialog();                
@@ -526,7 +532,7 @@ namespace EMLXtoEML
         {   
             btnConvert.Text = "Convert";
 
-            string strNow = String.Format("{0:MM-dd-yy-mm-ss}", DateTime.Now);
+            string strNow = String.Format("{0:MM-dd-yy-HH-mm-ss}", DateTime.Now);
             string strNew = strNow;
             
             filePathOutput = Path.Combine(txtSaveToPath.Text, strNew); 
@@ -575,6 +581,7 @@ namespace EMLXtoEML
             catch (Exception exp)
             {
                 System.Windows.Forms.MessageBox.Show(exp.ToString());
+                btnConvert.Enabled = true;
             }
             
         }

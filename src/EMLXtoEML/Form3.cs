@@ -138,10 +138,10 @@ namespace EMLXtoEML
 
         /// <summary>
         /// Runs the command built from dllPath with no window and blocks the UI thread until it
-        /// exits. Failures to start are shown as a message box rather than thrown. The exit code is
-        /// never read.
+        /// exits. Failures to start are shown as a message box rather than thrown. Returns whether
+        /// the command started and exited with code 0.
         /// </summary>
-        public static void registerDLL(string dllPath)
+        public static bool registerDLL(string dllPath)
         {
             try
             {
@@ -158,11 +158,14 @@ namespace EMLXtoEML
                 process.StartInfo.RedirectStandardOutput = true;
                 process.Start();
                 process.WaitForExit();
+                bool registered = process.ExitCode == 0;
                 process.Close();
+                return registered;
             }
             catch (System.Exception objectException)
             {
                 System.Windows.Forms.MessageBox.Show(objectException.Message);
+                return false;
             }
         }
 
@@ -175,10 +178,10 @@ namespace EMLXtoEML
             string fileName = System.IO.Path.GetDirectoryName(System.Windows.Forms.Application.ExecutablePath);
 			string search = StringTable.StringLookup.GetString(1238);
             string path = System.IO.Path.Combine(fileName, search);
-			Form3.registerDLL(path);
-            // This message shows even when registration failed, because registerDLL reports its
-            // own errors and returns normally.
-            System.Windows.Forms.MessageBox.Show(StringTable.StringLookup.GetString(1270));
+			if (Form3.registerDLL(path))
+            {
+                System.Windows.Forms.MessageBox.Show(StringTable.StringLookup.GetString(1270));
+            }
         }
         private void closeButton_Click(object sender, System.EventArgs e)
         {

@@ -46,8 +46,13 @@ namespace EMLXtoEML.Tests
         private void ChooseInput()
         {
             ChooseFolder("btnChooseAFolder", this.input);
-            // putFileToListBox fills the list on its own thread and clears FileList last.
-            Ui.WaitFor(() => Ui.Field<string[]>(this.form, "FileList") == null);
+            Listed();
+        }
+
+        // putFileToListBox fills the list on the window's thread, once it handles messages, and clears FileList last.
+        private void Listed()
+        {
+            Ui.WaitFor(() => { Application.DoEvents(); return Ui.Field<string[]>(this.form, "FileList") == null; });
         }
 
         private void ChooseInputAndOutput()
@@ -100,19 +105,17 @@ namespace EMLXtoEML.Tests
         {
             Emlx("cut", Message(1), 5000);
             ChooseInputAndOutput();
-            string shown = null, registerError = null, registered = null;
+            string shown = null, registerError = null;
             Form opened = null;
             Ui.Click(this.form, "btnConvert", Ui.Reply(DialogResult.OK, text => shown = text),
                 form3 => { opened = form3; Ui.Press("registerButton")(form3); Ui.Press("closeButton")(form3); },
-                Ui.Reply(DialogResult.OK, text => registerError = text),
-                Ui.Reply(DialogResult.OK, text => registered = text));
+                Ui.Reply(DialogResult.OK, text => registerError = text));
             Assert.StartsWith("Unable to process (.emlx) file/folder", shown);
             Assert.Empty(Converted());
             Assert.IsType<Form3>(opened);
             Assert.False(opened.Visible);
             // The register command's name is a hidden string: under the stand-in it fails to start.
             Assert.NotEmpty(registerError);
-            Assert.Equal("1270", registered);
         }
 
         [Fact]
@@ -141,8 +144,12 @@ namespace EMLXtoEML.Tests
         {
             Emlx("first", Message(1), Message(1).Length);
             Emlx("second", Message(2), Message(2).Length);
-            ChooseInput();
             ListView list = Ui.Field<ListView>(this.form, "listView1");
+            ChooseFolder("btnChooseAFolder", this.input);
+            // Choose a Folder leaves the list to the window's own thread: nothing fills it meanwhile.
+            System.Threading.Thread.Sleep(500);
+            Assert.Empty(list.Items);
+            Listed();
             list.Items[0].Selected = true;
             string kept = list.Items[1].Text;
             Ui.Click(this.form, "btnPurchase");
