@@ -41,10 +41,10 @@ namespace EMLXtoEML
 			this.btnChooseOutpuPath = new System.Windows.Forms.Button();
 			this.btnActivate = new System.Windows.Forms.Button();
 			this.pictureBox1 = new System.Windows.Forms.PictureBox();
-			this.btnExit = new System.Windows.Forms.Button();
+			this.btnAbout = new System.Windows.Forms.Button();
 			this.btnClear = new System.Windows.Forms.Button();
-			this.btnPurchase = new System.Windows.Forms.Button();
 			this.btnRemove = new System.Windows.Forms.Button();
+			this.btnExit = new System.Windows.Forms.Button();
 			this.btnPreview = new System.Windows.Forms.Button();
 			this.btnWebsite = new System.Windows.Forms.Button();
 			this.btnConvert = new System.Windows.Forms.Button();
@@ -164,17 +164,17 @@ namespace EMLXtoEML
 			this.pictureBox1.TabIndex = 16;
 			this.pictureBox1.TabStop = false;
 			// 
-			// btnExit
+			// btnAbout
 			// 
-			this.btnExit.Image = ((System.Drawing.Image)(EMLXtoEML.Properties.Resources.GetImageResource12()));
-			this.btnExit.Location = new System.Drawing.Point(514, 135);
-			this.btnExit.Name = "btnExit";
-			this.btnExit.Size = new System.Drawing.Size(120, 36);
-			this.btnExit.TabIndex = 15;
-			this.btnExit.Text = "About";
-			this.btnExit.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
-			this.btnExit.UseVisualStyleBackColor = true;
-			this.btnExit.Click += new System.EventHandler(this.btnAbout_Click);
+			this.btnAbout.Image = ((System.Drawing.Image)(EMLXtoEML.Properties.Resources.GetImageResource12()));
+			this.btnAbout.Location = new System.Drawing.Point(514, 135);
+			this.btnAbout.Name = "btnAbout";
+			this.btnAbout.Size = new System.Drawing.Size(120, 36);
+			this.btnAbout.TabIndex = 15;
+			this.btnAbout.Text = "About";
+			this.btnAbout.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
+			this.btnAbout.UseVisualStyleBackColor = true;
+			this.btnAbout.Click += new System.EventHandler(this.btnAbout_Click);
 			// 
 			// btnClear
 			// 
@@ -188,30 +188,30 @@ namespace EMLXtoEML
 			this.btnClear.UseVisualStyleBackColor = true;
 			this.btnClear.Click += new System.EventHandler(this.btnClear_Click);
 			// 
-			// btnPurchase
-			// 
-			this.btnPurchase.Image = ((System.Drawing.Image)(EMLXtoEML.Properties.Resources.GetImageResource10()));
-			this.btnPurchase.Location = new System.Drawing.Point(625, 271);
-			this.btnPurchase.Name = "btnPurchase";
-			this.btnPurchase.Size = new System.Drawing.Size(134, 36);
-			this.btnPurchase.TabIndex = 13;
-			this.btnPurchase.Text = "Remove Item";
-			this.btnPurchase.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
-			this.btnPurchase.UseVisualStyleBackColor = true;
-			this.btnPurchase.Click += new System.EventHandler(this.btnRemove_Click);
-			// 
 			// btnRemove
 			// 
-			this.btnRemove.ForeColor = System.Drawing.Color.Red;
-			this.btnRemove.Image = ((System.Drawing.Image)(EMLXtoEML.Properties.Resources.GetImageResource09()));
-			this.btnRemove.Location = new System.Drawing.Point(639, 135);
+			this.btnRemove.Image = ((System.Drawing.Image)(EMLXtoEML.Properties.Resources.GetImageResource10()));
+			this.btnRemove.Location = new System.Drawing.Point(625, 271);
 			this.btnRemove.Name = "btnRemove";
-			this.btnRemove.Size = new System.Drawing.Size(120, 36);
-			this.btnRemove.TabIndex = 12;
-			this.btnRemove.Text = "Exit";
+			this.btnRemove.Size = new System.Drawing.Size(134, 36);
+			this.btnRemove.TabIndex = 13;
+			this.btnRemove.Text = "Remove Item";
 			this.btnRemove.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
 			this.btnRemove.UseVisualStyleBackColor = true;
-			this.btnRemove.Click += new System.EventHandler(this.btnExit_Click);
+			this.btnRemove.Click += new System.EventHandler(this.btnRemove_Click);
+			// 
+			// btnExit
+			// 
+			this.btnExit.ForeColor = System.Drawing.Color.Red;
+			this.btnExit.Image = ((System.Drawing.Image)(EMLXtoEML.Properties.Resources.GetImageResource09()));
+			this.btnExit.Location = new System.Drawing.Point(639, 135);
+			this.btnExit.Name = "btnExit";
+			this.btnExit.Size = new System.Drawing.Size(120, 36);
+			this.btnExit.TabIndex = 12;
+			this.btnExit.Text = "Exit";
+			this.btnExit.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
+			this.btnExit.UseVisualStyleBackColor = true;
+			this.btnExit.Click += new System.EventHandler(this.btnExit_Click);
 			// 
 			// btnPreview
 			// 
@@ -281,10 +281,10 @@ namespace EMLXtoEML
 			this.Controls.Add(this.groupBox1);
 			this.Controls.Add(this.btnActivate);
 			this.Controls.Add(this.pictureBox1);
-			this.Controls.Add(this.btnExit);
+			this.Controls.Add(this.btnAbout);
 			this.Controls.Add(this.btnClear);
-			this.Controls.Add(this.btnPurchase);
 			this.Controls.Add(this.btnRemove);
+			this.Controls.Add(this.btnExit);
 			this.Controls.Add(this.btnPreview);
 			this.Controls.Add(this.btnWebsite);
 			this.Controls.Add(this.btnChooseAFolder);
@@ -325,10 +325,10 @@ namespace EMLXtoEML
         private FolderBrowserDialog folderBrowser1;
         private System.Windows.Forms.Button btnWebsite;
         private System.Windows.Forms.Button btnPreview;
-        private System.Windows.Forms.Button btnRemove;
-        private System.Windows.Forms.Button btnPurchase;
-        private System.Windows.Forms.Button btnClear;
         private System.Windows.Forms.Button btnExit;
+        private System.Windows.Forms.Button btnRemove;
+        private System.Windows.Forms.Button btnClear;
+        private System.Windows.Forms.Button btnAbout;
         private System.Windows.Forms.PictureBox pictureBox1;
         private System.Windows.Forms.Button btnActivate;
         private System.Windows.Forms.GroupBox groupBox1;

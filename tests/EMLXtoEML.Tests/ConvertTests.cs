@@ -152,7 +152,7 @@ namespace EMLXtoEML.Tests
             Listed();
             list.Items[0].Selected = true;
             string kept = list.Items[1].Text;
-            Ui.Click(this.form, "btnPurchase");
+            Ui.Click(this.form, "btnRemove");
             Assert.Equal(new[] { kept }, list.Items.Cast<ListViewItem>().Select(i => i.Text));
             Ui.Click(this.form, "btnClear");
             Assert.Empty(list.Items);

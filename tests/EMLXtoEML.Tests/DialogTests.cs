@@ -19,9 +19,9 @@ namespace EMLXtoEML.Tests
         [Fact]
         public void AboutOpensTheAboutBoxAndCloseClosesIt()
         {
-            Assert.Equal("About", Ui.Button(this.form, "btnExit").Text);
+            Assert.Equal("About", Ui.Button(this.form, "btnAbout").Text);
             Form opened = null;
-            Ui.Click(this.form, "btnExit", about => { opened = about; Ui.Press("closeButton")(about); });
+            Ui.Click(this.form, "btnAbout", about => { opened = about; Ui.Press("closeButton")(about); });
             Assert.Equal("AboutForm", opened.GetType().Name);
             Assert.False(opened.Visible);
         }
@@ -29,12 +29,12 @@ namespace EMLXtoEML.Tests
         [Fact]
         public void ExitAsksAndNoKeepsTheWindowOpen()
         {
-            Assert.Equal("Exit", Ui.Button(this.form, "btnRemove").Text);
+            Assert.Equal("Exit", Ui.Button(this.form, "btnExit").Text);
             string asked = null;
-            Ui.Click(this.form, "btnRemove", Ui.Reply(DialogResult.No, text => asked = text));
+            Ui.Click(this.form, "btnExit", Ui.Reply(DialogResult.No, text => asked = text));
             Assert.Equal("Do you want to Quit...", asked);
             Assert.True(this.form.Visible);
-            Ui.Click(this.form, "btnRemove", Ui.Reply(DialogResult.Yes));
+            Ui.Click(this.form, "btnExit", Ui.Reply(DialogResult.Yes));
             Assert.True(this.form.IsDisposed);
         }
 
