@@ -38,7 +38,7 @@ namespace EMLXtoEML
 			this.progBar = new System.Windows.Forms.ProgressBar();
 			this.folderBrowser1 = new System.Windows.Forms.FolderBrowserDialog();
 			this.groupBox1 = new System.Windows.Forms.GroupBox();
-			this.btnChooseOutpuPath = new System.Windows.Forms.Button();
+			this.btnChooseOutputPath = new System.Windows.Forms.Button();
 			this.btnActivate = new System.Windows.Forms.Button();
 			this.pictureBox1 = new System.Windows.Forms.PictureBox();
 			this.btnAbout = new System.Windows.Forms.Button();
@@ -122,7 +122,7 @@ namespace EMLXtoEML
 			// groupBox1
 			// 
 			this.groupBox1.Controls.Add(this.txtSaveToPath);
-			this.groupBox1.Controls.Add(this.btnChooseOutpuPath);
+			this.groupBox1.Controls.Add(this.btnChooseOutputPath);
 			this.groupBox1.Location = new System.Drawing.Point(4, 375);
 			this.groupBox1.Name = "groupBox1";
 			this.groupBox1.Size = new System.Drawing.Size(755, 74);
@@ -130,17 +130,17 @@ namespace EMLXtoEML
 			this.groupBox1.TabStop = false;
 			this.groupBox1.Text = "Output Folder";
 			// 
-			// btnChooseOutpuPath
+			// btnChooseOutputPath
 			// 
-			this.btnChooseOutpuPath.Image = ((System.Drawing.Image)(EMLXtoEML.Properties.Resources.GetImageResource16()));
-			this.btnChooseOutpuPath.Location = new System.Drawing.Point(635, 21);
-			this.btnChooseOutpuPath.Name = "btnChooseOutpuPath";
-			this.btnChooseOutpuPath.Size = new System.Drawing.Size(114, 36);
-			this.btnChooseOutpuPath.TabIndex = 5;
-			this.btnChooseOutpuPath.Text = "Choose Path        ";
-			this.btnChooseOutpuPath.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
-			this.btnChooseOutpuPath.UseVisualStyleBackColor = true;
-			this.btnChooseOutpuPath.Click += new System.EventHandler(this.btnChooseOutputPath_Click);
+			this.btnChooseOutputPath.Image = ((System.Drawing.Image)(EMLXtoEML.Properties.Resources.GetImageResource16()));
+			this.btnChooseOutputPath.Location = new System.Drawing.Point(635, 21);
+			this.btnChooseOutputPath.Name = "btnChooseOutputPath";
+			this.btnChooseOutputPath.Size = new System.Drawing.Size(114, 36);
+			this.btnChooseOutputPath.TabIndex = 5;
+			this.btnChooseOutputPath.Text = "Choose Path        ";
+			this.btnChooseOutputPath.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
+			this.btnChooseOutputPath.UseVisualStyleBackColor = true;
+			this.btnChooseOutputPath.Click += new System.EventHandler(this.btnChooseOutputPath_Click);
 			// 
 			// btnActivate
 			// 
@@ -316,7 +316,7 @@ namespace EMLXtoEML
         private System.Windows.Forms.ColumnHeader columnHeader2;
         private System.Windows.Forms.ColumnHeader columnHeader3;
         private System.Windows.Forms.ColumnHeader columnHeader4;
-        private System.Windows.Forms.Button btnChooseOutpuPath;
+        private System.Windows.Forms.Button btnChooseOutputPath;
         private System.Windows.Forms.TextBox txtSaveToPath;
         private System.Windows.Forms.ProgressBar progBar;
         private System.Windows.Forms.Button btnChooseAFolder;
@@ -510,13 +510,13 @@ namespace EMLXtoEML
                     if (strActivationStatus == "Not Activated" && userFeedClick == 5)
                     {
                         strArrayFileNames = Directory.GetFiles(tempFolder);
-                        converttToEML();
+                        convertToEML();
                         return;
                     }
                 }            
 
                 strArrayFileNames = Directory.GetFiles(tempFolder);
-                converttToEML();                
+                convertToEML();                
             }
             catch (Exception exp)
             {   
@@ -528,7 +528,7 @@ namespace EMLXtoEML
             }   
         }
 
-        private void converttToEML()
+        private void convertToEML()
         {   
             btnConvert.Text = "Convert";
 

@@ -58,7 +58,7 @@ namespace EMLXtoEML.Tests
         private void ChooseInputAndOutput()
         {
             ChooseInput();
-            ChooseFolder("btnChooseOutpuPath", this.output);
+            ChooseFolder("btnChooseOutputPath", this.output);
         }
 
         private string Convert()
@@ -157,7 +157,7 @@ namespace EMLXtoEML.Tests
             Ui.Click(this.form, "btnClear");
             Assert.Empty(list.Items);
             string shown = null;
-            Ui.Click(this.form, "btnChooseOutpuPath", Ui.Reply(DialogResult.OK, text => shown = text));
+            Ui.Click(this.form, "btnChooseOutputPath", Ui.Reply(DialogResult.OK, text => shown = text));
             Assert.Equal("First Choose (.emlx) Folder or File(s)...", shown);
         }
 
