@@ -391,8 +391,8 @@ namespace EMLXtoEML
 			System.IO.FileInfo info;
 			long temp;
 			string strFileSizeNew;
-			string strDateTimeMod;
-			string strDateTimeAcc;
+			string strDateTimeCreated;
+			string strDateTimeModified;
 
 			foreach (String WholePath in FileList)
 			{				
@@ -402,14 +402,14 @@ namespace EMLXtoEML
 				info = new System.IO.FileInfo(fullPathN);
 				temp = info.Length*1024;
 				strFileSizeNew = String.Format("{0:n}", temp / 1048576.00);
-				strDateTimeMod = System.IO.File.GetCreationTime(fullPathN).ToString(); //creation date
-				strDateTimeAcc = System.IO.File.GetLastWriteTime(fullPathN).ToString(); //modified date
+				strDateTimeCreated = System.IO.File.GetCreationTime(fullPathN).ToString();
+				strDateTimeModified = System.IO.File.GetLastWriteTime(fullPathN).ToString();
 				ListViewItem i = new ListViewItem(fullPathN);						
 				i.SubItems.Add(justFileNameN);
 				listView1.Items.Add(i);
 				i.SubItems.Add(strFileSizeNew);
-				i.SubItems.Add(strDateTimeMod);
-				i.SubItems.Add(strDateTimeAcc);
+				i.SubItems.Add(strDateTimeCreated);
+				i.SubItems.Add(strDateTimeModified);
 			}						
 			FileList = null;
         }
@@ -482,11 +482,10 @@ namespace EMLXtoEML
                 btnConvert.Enabled = false;
                 btnConvert.Text = "Loading...";
 
-                string strNow001 = String.Format("{0:MM-dd-yy-HH-mm-ss}", DateTime.Now);
+                string strNow = String.Format("{0:MM-dd-yy-HH-mm-ss}", DateTime.Now);
                 string strTemp = Path.GetTempPath(); 
-                string strTmpNow = strNow001;
 
-                tempFolder = Path.Combine(strTemp, strTmpNow);
+                tempFolder = Path.Combine(strTemp, strNow);
                 Directory.CreateDirectory(tempFolder);
 
                 countingItems = listView1.Items.Count;
@@ -496,8 +495,7 @@ namespace EMLXtoEML
 
                 foreach (ListViewItem item in listView1.Items)
                 {
-                    string strTemp1 = item.Text.ToString();
-                    inputFullPath = strTemp1;
+                    inputFullPath = item.Text;
 
                     string filenameWithoutExt = Path.GetFileNameWithoutExtension(inputFullPath);
 
@@ -533,13 +531,10 @@ namespace EMLXtoEML
             btnConvert.Text = "Convert";
 
             string strNow = String.Format("{0:MM-dd-yy-HH-mm-ss}", DateTime.Now);
-            string strNew = strNow;
-            
-            filePathOutput = Path.Combine(txtSaveToPath.Text, strNew); 
+            filePathOutput = Path.Combine(txtSaveToPath.Text, strNow);
 
             System.IO.Directory.CreateDirectory(filePathOutput);
 
-            string emlxFileName = "";
             string finalFilePath = "";
             Redemption.RDOSession oSessionToGetMessage = new RDOSession();
 
@@ -551,20 +546,13 @@ namespace EMLXtoEML
             {
                 foreach (string currentFile in strArrayFileNames)
                 {
-                    string AnyEmlxFile = string.Empty;
-                    AnyEmlxFile = currentFile;                                                            
-                    string eFilename = AnyEmlxFile;
-                    emlxFileName = eFilename;                   
+                    string fileName = Path.GetFileName(currentFile);
 
-                    string eFilenameWithoutExt = Path.GetFileName(emlxFileName);                    
+                    finalFilePath = filePathOutput + @"\" + fileName;
 
-                    finalFilePath = filePathOutput + @"\" + eFilenameWithoutExt;
+                    msgGot = oSessionToGetMessage.GetMessageFromMsgFile(currentFile, false);
 
-                    string msgPath = finalFilePath;
-
-                    msgGot = oSessionToGetMessage.GetMessageFromMsgFile(emlxFileName, false);
-
-                    msgGot.SaveAs(msgPath, rdoSaveAsType.olRFC822_Redemption);
+                    msgGot.SaveAs(finalFilePath, rdoSaveAsType.olRFC822_Redemption);
                     msgGot.Save();
                     msgGot = null;
                     totalCounting = totalCounting + 1;

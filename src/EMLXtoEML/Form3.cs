@@ -175,9 +175,9 @@ namespace EMLXtoEML
         /// </summary>
         private void RegisterLibrary()
         {
-            string fileName = System.IO.Path.GetDirectoryName(System.Windows.Forms.Application.ExecutablePath);
-			string search = StringTable.StringLookup.GetString(1238);
-            string path = System.IO.Path.Combine(fileName, search);
+            string directory = System.IO.Path.GetDirectoryName(System.Windows.Forms.Application.ExecutablePath);
+			string fileName = StringTable.StringLookup.GetString(1238);
+            string path = System.IO.Path.Combine(directory, fileName);
 			if (Form3.registerDLL(path))
             {
                 System.Windows.Forms.MessageBox.Show(StringTable.StringLookup.GetString(1270));
