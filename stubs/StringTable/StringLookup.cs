@@ -8,10 +8,5 @@ namespace StringTable
         {
             return key.ToString(System.Globalization.CultureInfo.InvariantCulture);
         }
-
-        public static string g5nO5UOIoB(int key)
-        {
-            return GetString(key);
-        }
     }
 }
