@@ -28,7 +28,6 @@ namespace EMLXtoEML {
 #region Assembly Attribute Accessors
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		[SpecialName]
     public string GetAssemblyTitle() {
       // Only the first AssemblyTitleAttribute counts, and inherited attributes are ignored (second
       // argument false).
@@ -46,13 +45,11 @@ namespace EMLXtoEML {
     }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		[SpecialName]
     public string GetVersion() {
       return Assembly.GetExecutingAssembly().GetName().Version.ToString();
     }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		[SpecialName]
     public string GetDescription() {
       object[] attributes = Assembly.GetExecutingAssembly().GetCustomAttributes(typeof(AssemblyDescriptionAttribute), false);
       // Missing attribute yields an empty string rather than null; the other accessors below
@@ -64,7 +61,6 @@ namespace EMLXtoEML {
     }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		[SpecialName]
     public string GetProduct() {
       object[] attributes = Assembly.GetExecutingAssembly().GetCustomAttributes(typeof(AssemblyProductAttribute), false);
       if (attributes.Length == 0) {
@@ -74,7 +70,6 @@ namespace EMLXtoEML {
     }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		[SpecialName]
     public string GetCopyright() {
       object[] attributes = Assembly.GetExecutingAssembly().GetCustomAttributes(typeof(AssemblyCopyrightAttribute), false);
       if (attributes.Length == 0) {
@@ -84,7 +79,6 @@ namespace EMLXtoEML {
     }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		[SpecialName]
     public string GetCompany() {
       object[] attributes = Assembly.GetExecutingAssembly().GetCustomAttributes(typeof(AssemblyCompanyAttribute), false);
       if (attributes.Length == 0) {

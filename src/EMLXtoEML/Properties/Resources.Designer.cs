@@ -70,7 +70,6 @@ namespace EMLXtoEML.Properties {
         }
 
     		[MethodImpl(MethodImplOptions.NoInlining)]
-    		[global::System.Runtime.CompilerServices.SpecialName]
         internal static global::System.Drawing.Bitmap GetImageResource01() {
             // GetObject returns null when the key is not found, and the cast then yields null
             // rather than throwing; a resource that exists but is not a Bitmap makes the cast
@@ -82,98 +81,84 @@ namespace EMLXtoEML.Properties {
         }
 
     		[MethodImpl(MethodImplOptions.NoInlining)]
-    		[global::System.Runtime.CompilerServices.SpecialName]
     		internal static global::System.Drawing.Bitmap GetImageResource02() {
             object o = ResourceManager.GetObject(StringTable.StringLookup.GetString(6032), resourceCulture);
             return ((global::System.Drawing.Bitmap)(o));
         }
 
     		[MethodImpl(MethodImplOptions.NoInlining)]
-    		[global::System.Runtime.CompilerServices.SpecialName]
     		internal static global::System.Drawing.Bitmap GetImageResource03() {
             object o = ResourceManager.GetObject(StringTable.StringLookup.GetString(6054), resourceCulture);
             return ((global::System.Drawing.Bitmap)(o));
         }
 
     		[MethodImpl(MethodImplOptions.NoInlining)]
-    		[global::System.Runtime.CompilerServices.SpecialName]
     		internal static global::System.Drawing.Bitmap GetImageResource04() {
             object o = ResourceManager.GetObject(StringTable.StringLookup.GetString(6080), resourceCulture);
             return ((global::System.Drawing.Bitmap)(o));
         }
 
     		[MethodImpl(MethodImplOptions.NoInlining)]
-    		[global::System.Runtime.CompilerServices.SpecialName]
     		internal static global::System.Drawing.Bitmap GetImageResource05() {
             object o = ResourceManager.GetObject(StringTable.StringLookup.GetString(6104), resourceCulture);
             return ((global::System.Drawing.Bitmap)(o));
         }
 
     		[MethodImpl(MethodImplOptions.NoInlining)]
-    		[global::System.Runtime.CompilerServices.SpecialName]
     		internal static global::System.Drawing.Bitmap GetImageResource06() {
             object o = ResourceManager.GetObject(StringTable.StringLookup.GetString(6130), resourceCulture);
             return ((global::System.Drawing.Bitmap)(o));
         }
 
     		[MethodImpl(MethodImplOptions.NoInlining)]
-    		[global::System.Runtime.CompilerServices.SpecialName]
     		internal static global::System.Drawing.Bitmap GetImageResource07() {
             object o = ResourceManager.GetObject(StringTable.StringLookup.GetString(6148), resourceCulture);
             return ((global::System.Drawing.Bitmap)(o));
         }
 
     		[MethodImpl(MethodImplOptions.NoInlining)]
-    		[global::System.Runtime.CompilerServices.SpecialName]
     		internal static global::System.Drawing.Bitmap GetImageResource08() {
             object o = ResourceManager.GetObject(StringTable.StringLookup.GetString(6174), resourceCulture);
             return ((global::System.Drawing.Bitmap)(o));
         }
 
     		[MethodImpl(MethodImplOptions.NoInlining)]
-    		[global::System.Runtime.CompilerServices.SpecialName]
     		internal static global::System.Drawing.Bitmap GetImageResource09() {
             object o = ResourceManager.GetObject(StringTable.StringLookup.GetString(6202), resourceCulture);
             return ((global::System.Drawing.Bitmap)(o));
         }
 
     		[MethodImpl(MethodImplOptions.NoInlining)]
-    		[global::System.Runtime.CompilerServices.SpecialName]
     		internal static global::System.Drawing.Bitmap GetImageResource10() {
             object o = ResourceManager.GetObject(StringTable.StringLookup.GetString(6224), resourceCulture);
             return ((global::System.Drawing.Bitmap)(o));
         }
 
     		[MethodImpl(MethodImplOptions.NoInlining)]
-    		[global::System.Runtime.CompilerServices.SpecialName]
     		internal static global::System.Drawing.Bitmap GetImageResource11() {
             object o = ResourceManager.GetObject(StringTable.StringLookup.GetString(6250), resourceCulture);
             return ((global::System.Drawing.Bitmap)(o));
         }
 
     		[MethodImpl(MethodImplOptions.NoInlining)]
-    		[global::System.Runtime.CompilerServices.SpecialName]
     		internal static global::System.Drawing.Bitmap GetImageResource12() {
             object o = ResourceManager.GetObject(StringTable.StringLookup.GetString(6272), resourceCulture);
             return ((global::System.Drawing.Bitmap)(o));
         }
 
     		[MethodImpl(MethodImplOptions.NoInlining)]
-    		[global::System.Runtime.CompilerServices.SpecialName]
     		internal static global::System.Drawing.Bitmap GetImageResource13() {
             object o = ResourceManager.GetObject(StringTable.StringLookup.GetString(6296), resourceCulture);
             return ((global::System.Drawing.Bitmap)(o));
         }
 
     		[MethodImpl(MethodImplOptions.NoInlining)]
-    		[global::System.Runtime.CompilerServices.SpecialName]
     		internal static global::System.Drawing.Bitmap GetImageResource14() {
             object o = ResourceManager.GetObject(StringTable.StringLookup.GetString(6316), resourceCulture);
             return ((global::System.Drawing.Bitmap)(o));
         }
 
     		[MethodImpl(MethodImplOptions.NoInlining)]
-    		[global::System.Runtime.CompilerServices.SpecialName]
     		internal static global::System.Drawing.Bitmap GetImageResource15() {
             // This image is used as the About dialog logo; the picture box is set to AutoSize, so
             // the bitmap's own dimensions decide the final size of the logo area.
@@ -182,14 +167,12 @@ namespace EMLXtoEML.Properties {
         }
 
     		[MethodImpl(MethodImplOptions.NoInlining)]
-    		[global::System.Runtime.CompilerServices.SpecialName]
     		internal static global::System.Drawing.Bitmap GetImageResource16() {
             object o = ResourceManager.GetObject(StringTable.StringLookup.GetString(6342), resourceCulture);
             return ((global::System.Drawing.Bitmap)(o));
         }
 
     		[MethodImpl(MethodImplOptions.NoInlining)]
-    		[global::System.Runtime.CompilerServices.SpecialName]
     		internal static global::System.Drawing.Bitmap GetImageResource17() {
             object o = ResourceManager.GetObject(StringTable.StringLookup.GetString(6364), resourceCulture);
             return ((global::System.Drawing.Bitmap)(o));
